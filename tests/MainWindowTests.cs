@@ -93,16 +93,17 @@ namespace VFConfigEditor.Tests
             Ui.Answer(dialog =>
             {
                 ((EditWindow)dialog).PropertyName = " ";
-                Ui.Call(dialog, "ProcessDialogKey", Keys.Enter);
-                stillOpen = dialog.Visible;
+                Ui.Press("OK")(dialog);
+                stillOpen = dialog.DialogResult == DialogResult.None;
                 Ui.Press("Cancel")(dialog);
             }, () => Ui.Click(m_Window, "addNewPropertyToolStripMenuItem"));
             Ui.SelectFolder(m_Window, "/ValiFrame");
             Ui.Answer(dialog =>
             {
+                ((EditFolderWindow)dialog).FolderName = "Temp";
                 ((EditFolderWindow)dialog).FolderName = "";
-                Ui.Call(dialog, "ProcessDialogKey", Keys.Enter);
-                stillOpen &= dialog.Visible;
+                Ui.Press("OK")(dialog);
+                stillOpen &= dialog.DialogResult == DialogResult.None;
                 Ui.Press("Cancel")(dialog);
             }, () => Ui.Click(m_Window, "addNewFolderToolStripMenuItem"));
 

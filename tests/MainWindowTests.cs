@@ -212,6 +212,28 @@ namespace VFConfigEditor.Tests
         }
 
         [Fact]
+        public void AChangeOverUnsavedChangesAsksFirstAndReloadsAfterYes()
+        {
+            // The change is reported here as the watcher reports it, but on this thread.
+            Ui.Get<FileSystemWatcher>(m_Window, "m_FileSystemWatcher").EnableRaisingEvents = false;
+            Ui.Get<ToolStripMenuItem>(m_Window, "autoSaveChangesToolStripMenuItem").Checked = false;
+            Ui.SelectFolder(m_Window, "/ValiFrame/Logging");
+            Ui.SelectProperties(m_Window, "Level");
+            Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem"));
+            File.WriteAllText(m_Path, File.ReadAllText(m_Path).Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
+
+            string question = null;
+            Ui.Answer(dialog =>
+            {
+                question = dialog.Text;
+                Ui.Press("Yes")(dialog);
+            }, () => Ui.Call(m_Window, "SettingFile_Changed", null, new FileSystemEventArgs(WatcherChangeTypes.Changed, Path.GetDirectoryName(m_Path), Path.GetFileName(m_Path))));
+
+            Assert.Equal("Reload Setting File", question);
+            Assert.Equal(new[] { "Audit", "Logging", "Network" }, Children(Tree.Nodes[0]));
+        }
+
+        [Fact]
         public void DraggingAnExistingPathAsTextLoadsThatFile()
         {
             string other = Ui.CopySample();

@@ -580,9 +580,16 @@ namespace VFConfigEditor
             m_FileSystemWatcher.Changed -= new FileSystemEventHandler(SettingFile_Changed);
 
             VFFileReaderWriter fileWriter = new VFFileReaderWriter(m_SettingFilePath);
-            fileWriter.WriteSettingFile(m_RootFolder);
-
-            m_FileSystemWatcher.Changed += new FileSystemEventHandler(SettingFile_Changed);
+            try
+            {
+                fileWriter.WriteSettingFile(m_RootFolder);
+            }
+            finally
+            {
+                // Attached again when the save fails too, so that changes from other programs
+                // are still noticed while the unsaved changes are kept.
+                m_FileSystemWatcher.Changed += new FileSystemEventHandler(SettingFile_Changed);
+            }
 
             // If WriteSettingFile throws, this line is not reached and the flag stays true, which
             // FormClosing relies on.

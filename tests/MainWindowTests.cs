@@ -212,25 +212,36 @@ namespace VFConfigEditor.Tests
         }
 
         [Fact]
-        public void AChangeOverUnsavedChangesAsksFirstAndReloadsAfterYes()
+        public void AChangeFromAnotherProgramAfterAFailedSaveAsksFirst()
         {
-            // The change is reported here as the watcher reports it, but on this thread.
-            Ui.Get<FileSystemWatcher>(m_Window, "m_FileSystemWatcher").EnableRaisingEvents = false;
-            Ui.Get<ToolStripMenuItem>(m_Window, "autoSaveChangesToolStripMenuItem").Checked = false;
             Ui.SelectFolder(m_Window, "/ValiFrame/Logging");
             Ui.SelectProperties(m_Window, "Level");
-            Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem"));
-            File.WriteAllText(m_Path, File.ReadAllText(m_Path).Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
+            // A folder where the file was makes the save fail, so the change stays unsaved.
+            File.Delete(m_Path);
+            Directory.CreateDirectory(m_Path);
+            Assert.ThrowsAny<UnauthorizedAccessException>(() => Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem")));
+            Directory.Delete(m_Path);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.vset"), m_Path);
+            File.AppendAllText(m_Path, "<!-- changed -->");
 
-            string question = null;
-            Ui.Answer(dialog =>
+            // The watcher asks from its own threads; each question is answered No on its thread.
+            bool asked = false;
+            Ui.Pump(8000, () =>
             {
-                question = dialog.Text;
-                Ui.Press("Yes")(dialog);
-            }, () => Ui.Call(m_Window, "SettingFile_Changed", null, new FileSystemEventArgs(WatcherChangeTypes.Changed, Path.GetDirectoryName(m_Path), Path.GetFileName(m_Path))));
-
-            Assert.Equal("Reload Setting File", question);
-            Assert.Equal(new[] { "Audit", "Logging", "Network" }, Children(Tree.Nodes[0]));
+                Form[] questions = Application.OpenForms.Cast<Form>().Where(f => f.Text == "Reload Setting File").ToArray();
+                asked |= questions.Length > 0;
+                foreach (Form question in questions)
+                {
+                    try
+                    {
+                        question.BeginInvoke((Action)(() => Ui.Press("No")(question)));
+                    }
+                    catch (InvalidOperationException) { }
+                }
+                Ui.Pump(200);
+                return asked && questions.Length == 0;
+            });
+            Assert.True(asked);
         }
 
         [Fact]

@@ -387,8 +387,8 @@ namespace VFConfigEditor
         }
 
         /// <summary>
-        /// The watcher raises this on a background thread; LoadFile marshals itself onto the UI
-        /// thread with Invoke.
+        /// The watcher raises this on a background thread; LoadFile and the question marshal
+        /// themselves onto the UI thread with Invoke.
         /// </summary>
         private void SettingFile_Changed(object sender, FileSystemEventArgs e)
         {
@@ -407,10 +407,12 @@ namespace VFConfigEditor
                 catch (IOException) { }
             }
 
-            // Ask user, if he wants to reaload the file.
-            if (m_Modified && MessageBox.Show("The setting file has been changed "
+            // Ask user, if he wants to reaload the file. The question is asked on the UI thread:
+            // one from this thread can freeze the window.
+            Func<DialogResult> askReload = () => MessageBox.Show("The setting file has been changed "
                 + "by another program. Do you want to reload the setting file? "
-                + "Your unsaved changes will be lost in case you reload the file!", "Reload Setting File", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                + "Your unsaved changes will be lost in case you reload the file!", "Reload Setting File", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (m_Modified && (DialogResult)Invoke(askReload) == DialogResult.Yes)
             {
                 try
                 {

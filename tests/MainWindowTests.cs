@@ -212,7 +212,7 @@ namespace VFConfigEditor.Tests
         }
 
         [Fact]
-        public void AChangeFromAnotherProgramAfterAFailedSaveAsksFirst()
+        public void AChangeFromAnotherProgramAfterAFailedSaveAsksFirstAndReloadsAfterYes()
         {
             Ui.SelectFolder(m_Window, "/ValiFrame/Logging");
             Ui.SelectProperties(m_Window, "Level");
@@ -222,26 +222,18 @@ namespace VFConfigEditor.Tests
             Assert.ThrowsAny<UnauthorizedAccessException>(() => Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem")));
             Directory.Delete(m_Path);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.vset"), m_Path);
-            File.AppendAllText(m_Path, "<!-- changed -->");
+            File.WriteAllText(m_Path, File.ReadAllText(m_Path).Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
 
-            // The watcher asks from its own threads; each question is answered No on its thread.
-            bool asked = false;
-            Ui.Pump(8000, () =>
+            // The watcher may report one write more than once: each question is answered.
+            string question = null;
+            Ui.Answer(dialog =>
             {
-                Form[] questions = Application.OpenForms.Cast<Form>().Where(f => f.Text == "Reload Setting File").ToArray();
-                asked |= questions.Length > 0;
-                foreach (Form question in questions)
-                {
-                    try
-                    {
-                        question.BeginInvoke((Action)(() => Ui.Press("No")(question)));
-                    }
-                    catch (InvalidOperationException) { }
-                }
-                Ui.Pump(200);
-                return asked && questions.Length == 0;
-            });
-            Assert.True(asked);
+                question = dialog.Text;
+                Ui.Press("Yes")(dialog);
+            }, () => Ui.Pump(5000, () => question != null && Tree.Nodes[0].Nodes.Count == 3), true);
+
+            Assert.Equal("Reload Setting File", question);
+            Assert.Equal(new[] { "Audit", "Logging", "Network" }, Children(Tree.Nodes[0]));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -55,17 +56,19 @@ namespace VFConfigEditor.Tests
             Get<ToolStripMenuItem>(window, menuItem).PerformClick();
         }
 
-        // Runs action; answer gets the first modal dialog that shows meanwhile.
-        public static void Answer(Action<Form> answer, Action action)
+        // Runs action; answer gets the first modal dialog that shows meanwhile, or every one.
+        public static void Answer(Action<Form> answer, Action action, bool every = false)
         {
+            HashSet<Form> answered = new HashSet<Form>();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && !answered.Contains(f));
                     if (dialog != null)
                     {
-                        timer.Stop();
+                        answered.Add(dialog);
+                        timer.Enabled = every;
                         answer(dialog);
                     }
                 };

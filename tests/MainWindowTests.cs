@@ -33,6 +33,12 @@ namespace VFConfigEditor.Tests
             return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
         }
 
+        // Writes the file as another program would, with a folder "Audit" added to text.
+        private void AddFolderFromOutside(string text)
+        {
+            File.WriteAllText(m_Path, text.Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
+        }
+
         [Fact]
         public void LoadFileShowsRootAndSortedSubfoldersAndTheFileInTheStatusBar()
         {
@@ -205,7 +211,7 @@ namespace VFConfigEditor.Tests
         [Fact]
         public void AFileChangedByAnotherProgramReloads()
         {
-            File.WriteAllText(m_Path, File.ReadAllText(m_Path).Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
+            AddFolderFromOutside(File.ReadAllText(m_Path));
             Ui.Pump(5000, () => Tree.Nodes[0].Nodes.Count == 3);
 
             Assert.Equal(new[] { "Audit", "Logging", "Network" }, Children(Tree.Nodes[0]));
@@ -217,12 +223,12 @@ namespace VFConfigEditor.Tests
             Ui.SelectFolder(m_Window, "/ValiFrame/Logging");
             Ui.SelectProperties(m_Window, "Level");
             // A folder where the file was makes the save fail, so the change stays unsaved.
+            string text = File.ReadAllText(m_Path);
             File.Delete(m_Path);
             Directory.CreateDirectory(m_Path);
             Assert.ThrowsAny<UnauthorizedAccessException>(() => Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem")));
             Directory.Delete(m_Path);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.vset"), m_Path);
-            File.WriteAllText(m_Path, File.ReadAllText(m_Path).Replace("<Folder name=\"Logging\">", "<Folder name=\"Audit\" /><Folder name=\"Logging\">"));
+            AddFolderFromOutside(text);
 
             // The watcher may report one write more than once: each question is answered.
             string question = null;

@@ -38,6 +38,7 @@ namespace VFConfigEditor
 
         /// <summary>
         /// path is relative to the root and ends in '/', as "A/B/"; empty means the root itself.
+        /// Each name in it is escaped with Uri.EscapeDataString, so a '/' or '\' in a name stays.
         /// </summary>
         private void ReadFolder(string path, VFFolder parentFolder)
         {
@@ -48,7 +49,7 @@ namespace VFConfigEditor
             if (pathParts.Length > 0)
             {
                 // Last part of splitted path is also the name of current folder
-                var folderName = pathParts[pathParts.Length - 1];
+                var folderName = Uri.UnescapeDataString(pathParts[pathParts.Length - 1]);
 
                 currentFolder = new VFFolder();
                 currentFolder.Name = folderName;
@@ -86,7 +87,7 @@ namespace VFConfigEditor
                     var subName = node.Attributes["name"].Value;
                     // Trailing '/' keeps the new segment, because GetSettingsNodePath drops text
                     // after the last '/'.
-                    this.ReadFolder(path + subName + "/", currentFolder);
+                    this.ReadFolder(path + Uri.EscapeDataString(subName) + "/", currentFolder);
                 }
             }
         }
@@ -171,7 +172,7 @@ namespace VFConfigEditor
                 string[] directories = directoryPath.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string directory in directories)
                 {
-                    sb.Append("Folder[@name=" + ToXPathLiteral(directory) + "]/");
+                    sb.Append("Folder[@name=" + ToXPathLiteral(Uri.UnescapeDataString(directory)) + "]/");
                 }
             }
 
@@ -192,7 +193,7 @@ namespace VFConfigEditor
             string[] directories = stringPath.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string directory in directories)
             {
-                sb.Append("Folder[@name=" + ToXPathLiteral(directory) + "]/");
+                sb.Append("Folder[@name=" + ToXPathLiteral(Uri.UnescapeDataString(directory)) + "]/");
             }
 
             sb.Append("Folder/");

@@ -35,10 +35,10 @@ namespace VFConfigEditor.Tests
         }
 
         [Fact]
-        public void FolderNamesHoldingQuotesReadBack()
+        public void FolderNamesHoldingQuotesOrSlashesReadBack()
         {
             VFFolder root = new VFFolder { Name = "ValiFrame" };
-            foreach (string name in new[] { "it's", "say \"hi\"", "it's \"both\"" })
+            foreach (string name in new[] { "it's", "say \"hi\"", "it's \"both\"", "in/out", "C:\\Temp" })
             {
                 VFFolder folder = new VFFolder { Name = name, ParentFolder = root };
                 folder.Properties.Add(new VFProperty("Key", name, folder));

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Reflection;
+using System.Xml;
 
 namespace VFConfigEditor
 {
@@ -163,6 +164,7 @@ namespace VFConfigEditor
             {
                 LoadFile(openFileDialog.FileName);
             }
+            openFileDialog.Dispose();
         }
 
         private void folderTreeView_AfterSelect(object sender, TreeViewEventArgs e)
@@ -204,6 +206,7 @@ namespace VFConfigEditor
                 Modified = true;
                 UpdatePropertyList();
             }
+            editProperty.Dispose();
         }
 
         private void modifyPropertyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -256,7 +259,8 @@ namespace VFConfigEditor
             if (selectedNode != null)
             {
                 VFFolder selectedFolder = selectedNode.Tag as VFFolder;
-                if (selectedFolder != null)
+                // The root keeps its name: the file is read from a root named ValiFrame only.
+                if (selectedFolder != null && selectedFolder.ParentFolder != null)
                 {
                     EditFolderWindow editFolderWindow = new EditFolderWindow();
                     editFolderWindow.FolderName = selectedFolder.Name;
@@ -266,6 +270,7 @@ namespace VFConfigEditor
                         Modified = true;
                         UpdateFolderView();
                     }
+                    editFolderWindow.Dispose();
                 }
             }
         }
@@ -276,12 +281,11 @@ namespace VFConfigEditor
             if (selectedNode != null)
             {
                 VFFolder selectedFolder = selectedNode.Tag as VFFolder;
-                if (selectedFolder != null)
+                // The root has no parent to be removed from, and the file cannot do without it.
+                if (selectedFolder != null && selectedFolder.ParentFolder != null)
                 {
                     if (MessageBox.Show("Do you really want to delete the folder '" + selectedFolder.Name + "'?", "Delete Folder", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        // Removal goes through ParentFolder, so a folder without a parent link
-                        // cannot be removed this way.
                         selectedFolder.ParentFolder.Subfolders.Remove(selectedFolder);
                         Modified = true;
                         UpdateFolderView();
@@ -311,6 +315,7 @@ namespace VFConfigEditor
                         Modified = true;
                         UpdateFolderView();
                     }
+                    editFolderWindow.Dispose();
                 }
             }
         }
@@ -400,11 +405,13 @@ namespace VFConfigEditor
             {
                 try
                 {
-                    // An IOException here, for example while the file is still locked, is ignored
-                    // and the current tree stays as it is.
+                    // An IOException here, for example while the file is still locked, or an
+                    // XmlException while it is half written, is ignored and the current tree stays
+                    // as it is.
                     LoadFile(m_SettingFilePath);
                 }
                 catch (IOException) { }
+                catch (XmlException) { }
             }
 
             // Ask user, if he wants to reaload the file. The question is asked on the UI thread:
@@ -419,6 +426,7 @@ namespace VFConfigEditor
                     LoadFile(m_SettingFilePath);
                 }
                 catch (IOException) { }
+                catch (XmlException) { }
             }
         }
 
@@ -532,19 +540,18 @@ namespace VFConfigEditor
         }
 
         /// <summary>
-        /// The path is stored before the thread check, so the delegate run through Invoke loads the
-        /// same file.
+        /// The path is stored only once the file has been read, so a file that fails to load leaves
+        /// the loaded tree saved to its own file.
         /// </summary>
         private void LoadFile(String file)
         {
             // We declare variables here, in case this function will be called from othere thread
-            m_SettingFilePath = file;
             MethodInvoker methode = null;
             if (this.InvokeRequired)
             {
                 if (methode == null)
                 {
-                    methode = delegate { LoadFile(m_SettingFilePath); };
+                    methode = delegate { LoadFile(file); };
                 }
                 Invoke(methode);
                 return;
@@ -552,6 +559,7 @@ namespace VFConfigEditor
 
             VFFileReaderWriter fileReader = new VFFileReaderWriter(file);
             m_RootFolder = fileReader.ReadSettingFile();
+            m_SettingFilePath = file;
             fileStatusLabel.Text = "File: " + file;
             // The file is sorted right after reading, so the view matches the order in which it
             // will be saved.
@@ -602,6 +610,8 @@ namespace VFConfigEditor
         {
             // The state must be captured before Nodes.Clear discards the old nodes.
             SaveTreeViewState();
+            // Clearing the nodes alone can leave a removed node selected.
+            folderTreeView.SelectedNode = null;
             folderTreeView.Nodes.Clear();
             AddFolder(m_RootFolder, null);
             LoadTreeViewState();
@@ -609,6 +619,8 @@ namespace VFConfigEditor
             {
                 folderTreeView.Nodes[0].Expand();
             }
+            // The selected folder may be gone, leaving no node selected.
+            UpdatePropertyList();
         }
 
         /// <summary>
@@ -638,11 +650,11 @@ namespace VFConfigEditor
         private void UpdatePropertyList()
         {
             TreeNode selectedNode = folderTreeView.SelectedNode;
-            // With no selected node, the list keeps its previous contents.
+            // With no selected node, the list is left empty.
+            this.propertiesListView.Items.Clear();
             if (selectedNode != null)
             {
                 VFFolder selectedFolder = (VFFolder)selectedNode.Tag;
-                this.propertiesListView.Items.Clear();
                 foreach (VFProperty property in selectedFolder.Properties)
                 {
                     ListViewItem listViewItem = new ListViewItem(new String[] { property.Name, property.Value });
@@ -668,6 +680,7 @@ namespace VFConfigEditor
                     Modified = true;
                     UpdatePropertyList();
                 }
+                editProperty.Dispose();
             }
         }
 

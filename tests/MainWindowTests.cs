@@ -206,6 +206,23 @@ namespace VFConfigEditor.Tests
             Assert.Equal(new[] { "Network" }, Ui.Read(m_Path).Subfolders.Select(f => f.Name));
             Assert.Equal(new[] { "Network" }, Children(Tree.Nodes[0]));
             Assert.True(Tree.Nodes[0].Nodes[0].IsExpanded);
+            Assert.Empty(Ui.ListedNames(m_Window));
+        }
+
+        [Fact]
+        public void TheRootFolderIsNeitherDeletedNorRenamed()
+        {
+            string before = File.ReadAllText(m_Path);
+            Ui.SelectFolder(m_Window, "/ValiFrame");
+            Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deleteFolderToolStripMenuItem"));
+            Ui.Answer(dialog =>
+            {
+                ((EditFolderWindow)dialog).FolderName = "Settings";
+                Ui.Press("OK")(dialog);
+            }, () => Ui.Click(m_Window, "renameFolderToolStripMenuItem"));
+
+            Assert.Equal(before, File.ReadAllText(m_Path));
+            Assert.Equal("ValiFrame", Tree.Nodes[0].Text);
         }
 
         [Fact]
@@ -240,6 +257,21 @@ namespace VFConfigEditor.Tests
 
             Assert.Equal("Reload Setting File", question);
             Assert.Equal(new[] { "Audit", "Logging", "Network" }, Children(Tree.Nodes[0]));
+        }
+
+        [Fact]
+        public void AFileThatFailsToLoadLeavesEditsSavedToTheLoadedFile()
+        {
+            string broken = Ui.CopySample();
+            File.WriteAllText(broken, "<Folder name=\"ValiFrame\">");
+            Assert.ThrowsAny<Exception>(() => Ui.Call(m_Window, "LoadFile", broken));
+            Ui.SelectFolder(m_Window, "/ValiFrame/Logging");
+            Ui.SelectProperties(m_Window, "Level");
+            Ui.Answer(Ui.Press("Yes"), () => Ui.Click(m_Window, "deletePropertyToolStripMenuItem"));
+
+            Assert.Equal("<Folder name=\"ValiFrame\">", File.ReadAllText(broken));
+            Assert.Empty(Ui.Folder(Ui.Read(m_Path), "Logging").Properties);
+            File.Delete(broken);
         }
 
         [Fact]

@@ -545,15 +545,10 @@ namespace VFConfigEditor
         /// </summary>
         private void LoadFile(String file)
         {
-            // We declare variables here, in case this function will be called from othere thread
-            MethodInvoker methode = null;
+            // Called from another thread, the load is handed to the UI thread.
             if (this.InvokeRequired)
             {
-                if (methode == null)
-                {
-                    methode = delegate { LoadFile(file); };
-                }
-                Invoke(methode);
+                Invoke(new MethodInvoker(delegate { LoadFile(file); }));
                 return;
             }
 

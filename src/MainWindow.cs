@@ -16,7 +16,7 @@ namespace VFConfigEditor
         // reselect it, when changing the config file.
         private String m_SettingFilePath = "";
         private Dictionary<String, Boolean> m_TreeViewState = new Dictionary<string, bool>();
-        private String m_SelectedFolderTreeNode = "";
+        private String m_SelectedFolderPath = "";
 
         // The root folder of the loaded setting file.
         private VFFolder m_RootFolder;
@@ -446,7 +446,7 @@ namespace VFConfigEditor
                 VFFolder folder = this.folderTreeView.SelectedNode.Tag as VFFolder;
                 if (folder != null)
                 {
-                    m_SelectedFolderTreeNode = folder.Path;
+                    m_SelectedFolderPath = folder.Path;
                 }
             }
 
@@ -485,12 +485,12 @@ namespace VFConfigEditor
             }
 
             // Selecting folder node
-            if (m_SelectedFolderTreeNode != "")
+            if (m_SelectedFolderPath != "")
             {
                 foreach (TreeNode childNode in GetAllChildNodes(folderTreeView.Nodes[0]))
                 {
                     VFFolder folder = childNode.Tag as VFFolder;
-                    if (folder != null && m_SelectedFolderTreeNode == folder.Path)
+                    if (folder != null && m_SelectedFolderPath == folder.Path)
                     {
                         // Setting SelectedNode raises AfterSelect, which refills the property
                         // list.

@@ -98,19 +98,19 @@ namespace VFConfigEditor
 
             m_Doc = new XmlDocument();
 
-            XmlWriter doc = m_Doc.CreateNavigator().AppendChild();
+            XmlWriter writer = m_Doc.CreateNavigator().AppendChild();
 
-            doc.WriteStartDocument();
+            writer.WriteStartDocument();
             // Timestamp text follows the current culture's date format.
-            doc.WriteComment("ValiFrame Setting File - Created with VF Config Editor (" + System.DateTime.Now + ")");
+            writer.WriteComment("ValiFrame Setting File - Created with VF Config Editor (" + System.DateTime.Now + ")");
 
             // The root becomes the document element; the read queries find it only if its Name is
             // ValiFrame.
-            WriteFolder(m_RootFolder, doc);
+            WriteFolder(m_RootFolder, writer);
 
-            doc.WriteEndDocument();
+            writer.WriteEndDocument();
 
-            doc.Close();
+            writer.Close();
             m_Doc.Save(m_SettingFilePath);
         }
 

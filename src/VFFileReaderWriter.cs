@@ -80,15 +80,13 @@ namespace VFConfigEditor
                 currentFolder.Properties.Add(new VFProperty(name, value, currentFolder));
             }
 
+            var subfolderNodes = m_Doc.SelectNodes(GetSettingsNodePathFolder(path));
+            foreach (XmlNode node in subfolderNodes)
             {
-                var subfolderNodes = m_Doc.SelectNodes(GetSettingsNodePathFolder(path));
-                foreach (XmlNode node in subfolderNodes)
-                {
-                    var subName = node.Attributes["name"].Value;
-                    // Trailing '/' keeps the new segment, because GetSettingsNodePath drops text
-                    // after the last '/'.
-                    this.ReadFolder(path + Uri.EscapeDataString(subName) + "/", currentFolder);
-                }
+                var subName = node.Attributes["name"].Value;
+                // Trailing '/' keeps the new segment, because GetSettingsNodePath drops text
+                // after the last '/'.
+                this.ReadFolder(path + Uri.EscapeDataString(subName) + "/", currentFolder);
             }
         }
 
@@ -139,9 +137,8 @@ namespace VFConfigEditor
 
         private string GetSettingsNodePath(string keyName)
         {
-            string stringPath = keyName;
             // Clean the string path
-            stringPath = stringPath.Replace("\\", "/");
+            string stringPath = keyName.Replace("\\", "/");
 
             // Leaves lastPos one past the final '/', or 0 when there is none, so pos becomes -1
             // and no folder steps are added.
@@ -183,9 +180,8 @@ namespace VFConfigEditor
 
         private string GetSettingsNodePathFolder(string parentKeyName)
         {
-            string stringPath = parentKeyName;
             // Clean the string path
-            stringPath = stringPath.Replace("\\", "/");
+            string stringPath = parentKeyName.Replace("\\", "/");
 
             StringBuilder sb = new StringBuilder();
             sb.Append("Folder[@name='ValiFrame']/");
